@@ -22,9 +22,9 @@ namespace Briderex.DesktopSearchAssistant.Update
         const String failureMessage = "failure";
         const String unknownMessage = "unknown";
         /// <summary>
-        /// The connection string built below uses the .sdf SQL CE path.
+        /// The catalog is the SQL CE .sdf file, as the connection string built below names it.
         /// </summary>
-        DataProvider databaseProvider = DataProvider._OleDb;
+        DataProvider databaseProvider = DataProvider.SqlCe;
 		private DateTime dateOfLastUpdate;
 		private DateTime dateOfThisUpdate;
 		private UpdateExtent updateExtent = UpdateExtent.Unknown;
