@@ -85,7 +85,7 @@ namespace GoogleDesktopSearch
                 object installFolder = key == null ? null : key.GetValue("install_dir");
                 if (installFolder == null || !Directory.Exists(installFolder.ToString()))
                 {
-                    throw new COMException("Google Desktop is not running.", E_SERVICE_NOT_RUNNING);
+                    throw new COMException("The Google Desktop service is stopped.", E_SERVICE_NOT_RUNNING);
                 }
                 return Path.Combine(installFolder.ToString(), "index");
             }

@@ -1,0 +1,67 @@
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Briderex.DesktopSearchAssistant.ProtocolHelper;
+using Briderex.DesktopSearchAssistant.Utilities;
+using Xunit;
+
+namespace Briderex.DesktopSearchAssistant.Tests
+{
+    public class ProtocolHelperTests
+    {
+        [Fact]
+        public void A_search_results_uri_shows_the_files_details_from_the_catalog()
+        {
+            UpdateTests.IndexFullCatalog();
+            string page = Directory.GetFiles(TestMachine.IndexedEvents, "*.txt").Select(File.ReadAllText).Single(p => p.Contains("title: sunset.jpg"));
+            string uri = page.Split('\n').Single(l => l.StartsWith("uri: ")).Substring(5);
+
+            using (FileDetailsDisplay form = new FileDetailsDisplay(uri))
+            {
+                form.Show();
+                Assert.Equal("sunset.jpg", Text(form, "fileName"));
+                Assert.Equal(1234567L.ToString("#,#"), Text(form, "fileSize"));
+                Assert.Equal(new System.DateTime(2009, 8, 12, 20, 15, 0).ToString(), Text(form, "fileLastModified"));
+                Assert.Equal("Holiday Photos", Text(form, "fileMediaTitle"));
+                Assert.Equal("CD-ROM", Text(form, "fileMediaType"));
+                Assert.Equal("Box 3", Text(form, "fileSlot"));
+                Assert.Equal(@"Beach\sunset.jpg", Text(form, "filePath"));
+                Assert.Equal(@"Briderex Librarian\Home Catalog", Text(form, "fileLocation"));
+                Assert.EndsWith("image.png", Field<PictureBox>(form, "icon1PictureBox").ImageLocation);
+                Assert.EndsWith("catalog.png", Field<PictureBox>(form, "icon2PictureBox").ImageLocation);
+
+                Field<Button>(form, "okButton").PerformClick();
+                Assert.False(form.Visible);
+            }
+        }
+
+        [Fact]
+        public void A_malformed_uri_or_an_unknown_id_is_reported()
+        {
+            TestMachine.InstallLibrarian();
+            BriderexEventLog.GetEventLog.Clear();
+
+            using (DialogCloser dialogs = new DialogCloser())
+            {
+                new FileDetailsDisplay("not a uri").Dispose();
+                new FileDetailsDisplay("briderex://d/gone.txt?Media Title=Lost&Size=1&ID=10000000-0000-0000-0000-0000000000ff&").Dispose();
+                Assert.Contains(dialogs.Texts, t => t.Contains("This Briderex search result link is not valid:") && t.Contains("not a uri"));
+                Assert.Contains(dialogs.Texts, t => t.Contains("The details of this search result could not be read:") && t.Contains("ID=10000000-0000-0000-0000-0000000000ff"));
+            }
+            string[] logged = BriderexEventLog.GetEventLog.Entries.Cast<System.Diagnostics.EventLogEntry>().Select(e => e.Message).ToArray();
+            Assert.Contains(logged, m => m.Contains("not a uri"));
+            Assert.Contains(logged, m => m.Contains("Media Title=Lost"));
+        }
+
+        private static string Text(Form form, string field)
+        {
+            return Field<Label>(form, field).Text;
+        }
+
+        private static T Field<T>(Form form, string field)
+        {
+            return (T)form.GetType().GetField(field, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+        }
+    }
+}
