@@ -44,9 +44,13 @@ namespace Briderex.DesktopSearchAssistant.Tests
 
             using (DialogCloser dialogs = new DialogCloser())
             {
+                // Each report ends with Application.Exit, whose quit message ends the next loop.
+                Application.DoEvents();
                 new FileDetailsDisplay("not a uri").Dispose();
+                Application.DoEvents();
                 new FileDetailsDisplay("briderex://d/gone.txt?Media Title=Lost&Size=1&ID=10000000-0000-0000-0000-0000000000ff&").Dispose();
                 Assert.Contains(dialogs.Texts, t => t.Contains("This Briderex search result link is not valid:") && t.Contains("not a uri"));
+                Assert.Contains(dialogs.Texts, t => t.StartsWith("Problem reading the Briderex Librarian catalog"));
                 Assert.Contains(dialogs.Texts, t => t.Contains("The details of this search result could not be read:") && t.Contains("ID=10000000-0000-0000-0000-0000000000ff"));
             }
             string[] logged = BriderexEventLog.GetEventLog.Entries.Cast<System.Diagnostics.EventLogEntry>().Select(e => e.Message).ToArray();
