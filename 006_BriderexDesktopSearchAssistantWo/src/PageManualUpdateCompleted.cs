@@ -48,12 +48,12 @@ namespace Briderex.DesktopSearchAssistant.WorkWizard
         #endregion
 
         /// <summary>
-        /// The count comes from the registry value named after RegistryKeys.NumberOfFiles and is
-        /// placed into the {0} slot of the message template.
+        /// The count comes from the registry value RegistryKeys.RegFilesIndexed, which the Update
+        /// program writes, and is placed into the {0} slot of the message template.
         /// </summary>
         private static string GetNumberOfRecordsIndexed()
         {
-            int recordsIndexed = BriderexRegistry.ReadIntegerKeyValue(BriderexRegistry.RegistryKeys.NumberOfFiles.ToString());
+            int recordsIndexed = BriderexRegistry.ReadIntegerKeyValue(BriderexRegistry.RegistryKeys.RegFilesIndexed.ToString());
             return string.Format(Resources.PageManualUpdateCompleted_MessageTemplate, recordsIndexed);
         }
     }
