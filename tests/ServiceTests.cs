@@ -103,7 +103,7 @@ namespace Briderex.DesktopSearchAssistant.Tests
             return BriderexEventLog.GetEventLog.Entries.Cast<EventLogEntry>().ToArray();
         }
 
-        private static void WaitForEntry(string text)
+        public static void WaitForEntry(string text)
         {
             WaitFor(() => Entries().Any(e => e.Message.Contains(text)));
         }

@@ -92,8 +92,9 @@ namespace Briderex.DesktopSearchAssistant.Tests
             TestMachine.RunProgram("Briderex.DesktopSearchAssistant.Update.exe", "-register");
             BriderexUtilities.InstallRegistry();
             TestMachine.Run("InstallUtil.exe", TestMachine.Quote(ServiceTests.ServiceExe));
-            BriderexUtilities.StartWindowsService();
             BriderexEventLog.GetEventLog.Clear();
+            BriderexUtilities.StartWindowsService();
+            ServiceTests.WaitForEntry("has started watching the Briderex Librarian catalog");
             try
             {
                 using (WizardDriver driver = new WizardDriver())
