@@ -58,6 +58,7 @@ namespace Briderex.DesktopSearchAssistant.Tests
             }
             Assert.Equal(4, BriderexRegistry.ReadIntegerKeyValue(BriderexRegistry.RegistryKeys.RegFilesIndexed.ToString()));
             Assert.Equal("full", BriderexRegistry.ReadKeyValue(BriderexRegistry.RegistryKeys.RegUpdateExtent.ToString()));
+            Assert.StartsWith(DateTime.Now.ToString("yyyy-MM-dd "), BriderexRegistry.ReadKeyValue(BriderexRegistry.RegistryKeys.RegLastUpdateDate.ToString()));
             Assert.Equal("success", BriderexRegistry.ReadKeyValue(BriderexRegistry.RegistryKeys.RegUpdateMessage.ToString()));
 
             AddMediumCaughtNow();
