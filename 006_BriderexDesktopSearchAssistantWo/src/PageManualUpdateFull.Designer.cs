@@ -80,7 +80,7 @@ namespace Briderex.DesktopSearchAssistant.WorkWizard
 
         #endregion
 
-        private System.Windows.Forms.Label updateLabel;
+        protected System.Windows.Forms.Label updateLabel;
         private System.Windows.Forms.Label updateItem;
         private System.Windows.Forms.ProgressBar progress;
     }

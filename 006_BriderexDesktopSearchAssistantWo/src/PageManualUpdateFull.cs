@@ -8,6 +8,14 @@ namespace Briderex.DesktopSearchAssistant.WorkWizard
 {
     public partial class PageManualUpdateFull : BasePage
     {
+        /// <summary>
+        /// What PageManualUpdateIncremental runs and shows instead.
+        /// </summary>
+        protected string updateArguments = "-update full";
+        protected string startText = Resources.PageManualUpdateFull_Progress2Start;
+        protected string checkText = Resources.PageManualUpdateFull_Progress3Check;
+        protected string failureTitle = Resources.PageManualUpdateFull_GeneralMessage;
+
         public PageManualUpdateFull()
         {
             InitializeComponent();
@@ -32,7 +40,7 @@ namespace Briderex.DesktopSearchAssistant.WorkWizard
         #endregion
 
         /// <summary>
-        /// Two steps give Maximum 20 with steps of 10. A running service is stopped before the full
+        /// Two steps give Maximum 20 with steps of 10. A running service is stopped before the
         /// update and restarted afterwards; a service that was not running is left stopped.
         /// </summary>
         private void DoWork()
@@ -45,13 +53,13 @@ namespace Briderex.DesktopSearchAssistant.WorkWizard
                 BriderexUtilities.StopWindowsService();
             }
 
-            UpdatingProgress(Resources.PageManualUpdateFull_Progress2Start);
+            UpdatingProgress(startText);
             // The same Process instance goes to DoUpdate and CheckStatus, so the check reads the
             // update process's output.
             var process = new Process();
             try
             {
-                BriderexProcesses.DoUpdate(process, "-update full");
+                BriderexProcesses.DoUpdate(process, updateArguments);
             }
             catch(Exception e)
             {
@@ -59,7 +67,7 @@ namespace Briderex.DesktopSearchAssistant.WorkWizard
             }
             UpdatedProgress();
 
-            UpdatingProgress(Resources.PageManualUpdateFull_Progress3Check);
+            UpdatingProgress(checkText);
             try
             {
                 CheckStatus(process);
@@ -81,7 +89,7 @@ namespace Briderex.DesktopSearchAssistant.WorkWizard
         /// UpdateProcessLookForText setting makes Contains throw, which the catch in DoWork handles
         /// without saving a result. On failure the captured output goes to ProblemReport.
         /// </summary>
-        private static void CheckStatus(Process process)
+        private void CheckStatus(Process process)
         {
             string capturedText = process.StandardOutput.ReadToEnd();
             process.WaitForExit();
@@ -93,7 +101,7 @@ namespace Briderex.DesktopSearchAssistant.WorkWizard
             else
             {
                 settings.UpdateProcessResult = Resources.MessageOnFailure;
-                ProblemReport.GeneralMessage(Resources.PageManualUpdateFull_GeneralMessage, capturedText);
+                ProblemReport.GeneralMessage(failureTitle, capturedText);
             }
             settings.Save();
         }

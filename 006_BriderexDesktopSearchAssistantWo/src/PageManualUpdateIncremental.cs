@@ -1,160 +1,23 @@
-using System;
-using System.Diagnostics;
-using System.Windows.Forms;
-using Briderex.DesktopSearchAssistant.Utilities;
 using Briderex.DesktopSearchAssistant.WorkWizard.Properties;
 
 namespace Briderex.DesktopSearchAssistant.WorkWizard
 {
-    public partial class PageManualUpdateIncremental : BasePage
+    /// <summary>
+    /// As PageManualUpdateFull, running an incremental update: only the files of media caught
+    /// since the last update are indexed.
+    /// </summary>
+    public class PageManualUpdateIncremental : PageManualUpdateFull
     {
         public PageManualUpdateIncremental()
-        {
-            InitializeComponent();
-            InitializeThisPage();
-        }
-
-        private void InitializeThisPage()
         {
             Description.Text = Resources.PageManualUpdateIncr_Description;
             PageDescription = Description.Text;
             PageTitle = Resources.PageManualUpdateIncr_Title;
             updateLabel.Text = Resources.PageManualUpdateIncr_LabelText;
-            ShowPage += PageManualUpdateIncremental_ShowPage;
-        }
-
-        #region Event Handlers
-        private void PageManualUpdateIncremental_ShowPage(object sender, ShowPageEventArgs e)
-        {
-            MethodInvoker invoker = DoWork;
-            invoker.BeginInvoke(DoneUpdating, null);
-        }
-        #endregion
-
-        /// <summary>
-        /// Two steps give Maximum 20 with steps of 10. A running service is stopped before the
-        /// update, so that it starts no update of its own meanwhile, and restarted afterwards.
-        /// </summary>
-        private void DoWork()
-        {
-            BeginUpdatingProgress(2);
-            UpdatingProgress(Resources.PageManualUpdateIncr_Progress1Record);
-            bool serviceIsRunning = false;
-            if(BriderexUtilities.WindowsServiceExists() && BriderexUtilities.WindowsServiceRunning())
-            {
-                serviceIsRunning = true;
-                BriderexUtilities.StopWindowsService();
-            }
-
-            UpdatingProgress(Resources.PageManualUpdateIncr_Progress2Start);
-            // The same Process instance goes to DoUpdate and CheckStatus, so the check reads the
-            // update process's output.
-            var process = new Process();
-            try
-            {
-                BriderexProcesses.DoUpdate(process, "-update incremental");
-            }
-            catch(Exception e)
-            {
-                MessageBox.Show(string.Format("Error: Problem initiating update process.\n\n{0}", e.Message));
-            }
-            UpdatedProgress();
-
-            UpdatingProgress(Resources.PageManualUpdateIncr_Progress3Check);
-            try
-            {
-                CheckStatus(process);
-            }
-            catch(Exception e)
-            {
-                MessageBox.Show(string.Format("Error: Problem checking service process progress.\n\n{0}", e.Message));
-            }
-            
-            // Runs whether or not the update or the check failed, since both exceptions are caught
-            // above.
-            if(serviceIsRunning)
-                BriderexUtilities.StartWindowsService();
-            UpdatedProgress();
-        }
-
-        /// <summary>
-        /// Reads all output before WaitForExit to avoid stalling on a full pipe. A missing
-        /// UpdateProcessLookForText setting makes Contains throw, which the catch in DoWork handles
-        /// without saving a result. On failure the captured output goes to ProblemReport.
-        /// </summary>
-        private static void CheckStatus(Process process)
-        {
-            string capturedText = process.StandardOutput.ReadToEnd();
-            process.WaitForExit();
-
-            var settings = new Settings();
-            string lookFor = System.Configuration.ConfigurationManager.AppSettings["UpdateProcessLookForText"];
-            if(capturedText.Contains(lookFor))
-                settings.UpdateProcessResult = Resources.MessageOnSuccess;
-            else
-            {
-                settings.UpdateProcessResult = Resources.MessageOnFailure;
-                ProblemReport.GeneralMessage(Resources.PageManualUpdateIncremental_GeneralMessage, capturedText);
-            }
-            settings.Save();
-        }
-
-        /// <summary>
-        /// Called from the worker thread; it re-invokes itself on the UI thread, as do the other
-        /// progress helpers and DoneUpdating.
-        /// </summary>
-        private void BeginUpdatingProgress(int items)
-        {
-            if (InvokeRequired)
-            {
-                IntDelegate d = BeginUpdatingProgress;
-                Invoke(d, new object[] { items });
-            }
-            else
-            {
-                progress.Maximum = (items * 10);
-                progress.Value = 0;
-            }
-        }
-
-        private void UpdatingProgress(string item)
-        {
-            if (InvokeRequired)
-            {
-                StringDelegate d = UpdatingProgress;
-                Invoke(d, new object[] { item });
-            }
-            else
-            {
-                updateItem.Text = item;
-            }
-        }
-
-        private void UpdatedProgress()
-        {
-            if (InvokeRequired)
-            {
-                MethodInvoker d = UpdatedProgress;
-                Invoke(d, new object[] { });
-            }
-            else
-            {
-                progress.PerformStep();
-            }
-        }
-
-        private void DoneUpdating(IAsyncResult result)
-        {
-            if (InvokeRequired)
-            {
-                AsyncCallback d = DoneUpdating;
-                Invoke(d, new object[] { result });
-            }
-            else
-            {
-                NextPage = "PageManualUpdateCompleted";
-                Wizard.MoveNext();
-            }
+            updateArguments = "-update incremental";
+            startText = Resources.PageManualUpdateIncr_Progress2Start;
+            checkText = Resources.PageManualUpdateIncr_Progress3Check;
+            failureTitle = Resources.PageManualUpdateIncremental_GeneralMessage;
         }
     }
 }
