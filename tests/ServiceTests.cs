@@ -45,9 +45,12 @@ namespace Briderex.DesktopSearchAssistant.Tests
                 // Changes within TimeSpanAllowed seconds of the service's start are ignored.
                 Thread.Sleep(11000);
 
+                // One write of several statements, as the Librarian writes, is one change: one update.
                 UpdateTests.AddMediumCaughtNow();
-                WaitForEntry("The Briderex Librarian catalog has changed");
-                WaitFor(() => Directory.GetFiles(TestMachine.IndexedEvents, "*.txt").Any(f => File.ReadAllText(f).Contains("title: letter.doc")));
+                WaitFor(() => PagesOf("letter.doc") > 0);
+                Thread.Sleep(5000);
+                Assert.Single(Entries(), e => e.Message.Contains("The Briderex Librarian catalog has changed"));
+                Assert.Equal(1, PagesOf("letter.doc"));
 
                 File.Delete(TestMachine.Catalog);
                 WaitForEntry("The Briderex Librarian catalog was deleted");
@@ -96,6 +99,11 @@ namespace Briderex.DesktopSearchAssistant.Tests
                 }
                 BriderexUtilities.DeleteWindowsService();
             }
+        }
+
+        private static int PagesOf(string title)
+        {
+            return Directory.GetFiles(TestMachine.IndexedEvents, "*.txt").Count(f => File.ReadAllText(f).Contains("title: " + title));
         }
 
         private static EventLogEntry[] Entries()
