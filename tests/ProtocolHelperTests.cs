@@ -14,10 +14,7 @@ namespace Briderex.DesktopSearchAssistant.Tests
         public void A_search_results_uri_shows_the_files_details_from_the_catalog()
         {
             UpdateTests.IndexFullCatalog();
-            string page = Directory.GetFiles(TestMachine.IndexedEvents, "*.txt").Select(File.ReadAllText).Single(p => p.Contains("title: sunset.jpg"));
-            string uri = page.Split('\n').Single(l => l.StartsWith("uri: ")).Substring(5);
-
-            using (FileDetailsDisplay form = new FileDetailsDisplay(uri))
+            using (FileDetailsDisplay form = new FileDetailsDisplay(UriOf("sunset.jpg")))
             {
                 form.Show();
                 Assert.Equal("sunset.jpg", Text(form, "fileName"));
@@ -33,6 +30,19 @@ namespace Briderex.DesktopSearchAssistant.Tests
 
                 Field<Button>(form, "okButton").PerformClick();
                 Assert.False(form.Visible);
+            }
+        }
+
+        [Fact]
+        public void A_media_title_with_an_ampersand_is_shown_whole()
+        {
+            UpdateTests.IndexFullCatalog("UPDATE Media SET Name = 'Work & Play' WHERE Name = 'Work Backup'; UPDATE Node SET Name = 'Work & Play' WHERE Name = 'Work Backup';");
+            using (new DialogCloser())
+            using (FileDetailsDisplay form = new FileDetailsDisplay(UriOf("budget.xls")))
+            {
+                Assert.Equal("Work & Play", Text(form, "fileMediaTitle"));
+                Assert.Equal("DVD", Text(form, "fileMediaType"));
+                Assert.Equal(@"Reports\budget.xls", Text(form, "filePath"));
             }
         }
 
@@ -56,6 +66,15 @@ namespace Briderex.DesktopSearchAssistant.Tests
             string[] logged = BriderexEventLog.GetEventLog.Entries.Cast<System.Diagnostics.EventLogEntry>().Select(e => e.Message).ToArray();
             Assert.Contains(logged, m => m.Contains("not a uri"));
             Assert.Contains(logged, m => m.Contains("Media Title=Lost"));
+        }
+
+        /// <summary>
+        /// The URI of the indexed page of the file with the given name.
+        /// </summary>
+        private static string UriOf(string fileName)
+        {
+            string page = Directory.GetFiles(TestMachine.IndexedEvents, "*.txt").Select(File.ReadAllText).Single(p => p.Contains("title: " + fileName));
+            return page.Split('\n').Single(l => l.StartsWith("uri: ")).Substring(5);
         }
 
         private static string Text(Form form, string field)

@@ -45,7 +45,7 @@ namespace Briderex.DesktopSearchAssistant.Tests
             string[] pages = Directory.GetFiles(TestMachine.IndexedEvents, "*.txt").Select(File.ReadAllText).ToArray();
             Assert.Equal(4, pages.Length);
             string sunset = pages.Single(p => p.Contains("title: sunset.jpg"));
-            Assert.Contains("uri: briderex://d/sunset.jpg?Media Title=Holiday Photos&Media Type=CD-ROM&Media Slot=Box 3&Size=1234567&", sunset);
+            Assert.Contains("uri: briderex://d/sunset.jpg?Media Title=Holiday+Photos&Media Type=CD-ROM&Media Slot=Box+3&Size=1234567&", sunset);
             Assert.Contains("&ID=10000000-0000-0000-0000-000000000004&", sunset);
             Assert.Contains("<b>Comments: </b>Sunset over the bay<br>", sunset);
             Assert.Contains("native_size: 1234567", sunset);
@@ -94,12 +94,32 @@ namespace Briderex.DesktopSearchAssistant.Tests
             Assert.Contains("Google Desktop reported a problem: The Google Desktop service is stopped.", TestMachine.RunProgram(Update, "-update full"));
         }
 
+        [Fact]
+        public void A_file_on_no_medium_is_indexed_with_the_others()
+        {
+            IndexFullCatalog("INSERT INTO Node VALUES ('10000000-0000-0000-0000-000000000050', '10000000-0000-0000-0000-000000000001', 0, 'loose.txt', '', '', " +
+                "'2011-01-01 00:00:00', '2011-01-01 00:00:00', '2011-01-01 00:00:00', 10, NULL, NULL);");
+
+            string[] pages = Directory.GetFiles(TestMachine.IndexedEvents, "*.txt").Select(File.ReadAllText).ToArray();
+            Assert.Equal(5, pages.Length);
+            Assert.Contains("uri: briderex://d/loose.txt?Size=10&", pages.Single(p => p.Contains("title: loose.txt")));
+        }
+
         /// <summary>
-        /// A fresh catalog and index, the plugin registered and a full update run.
+        /// A fresh catalog, changed by the given SQL if any, and index, the plugin registered and
+        /// a full update run.
         /// </summary>
-        public static void IndexFullCatalog()
+        public static void IndexFullCatalog(string catalogChange = null)
         {
             TestMachine.InstallLibrarian();
+            if (catalogChange != null)
+            {
+                using (SqliteConnection connection = new SqliteConnection("Data Source=" + TestMachine.Catalog))
+                {
+                    connection.Open();
+                    new SqliteCommand(catalogChange, connection).ExecuteNonQuery();
+                }
+            }
             TestMachine.InstallGoogleDesktop();
             BriderexRegistry.DeleteRegistrySettings();
             TestMachine.RunProgram(Update, "-register");

@@ -55,16 +55,16 @@ namespace Briderex.DesktopSearchAssistant.ProtocolHelper
 					this.fileNameLabel.Text = Properties.Resources.FileName;
 					this.fileName.Text = url.Host;
 
-					// Remove drops the leading '?', and an empty query throws here. Decoding
-					// before splitting means keys and values cannot carry '&' or '='.
-					string queryString = HttpUtility.UrlDecode(url.Query.Remove(0, 1));
+					// Remove drops the leading '?', and an empty query throws here. Keys and values
+					// are decoded after splitting, so they can carry an encoded '&' or '='.
+					string queryString = url.Query.Remove(0, 1);
 
 					string[] queries = queryString.Split('&');
 					for (int i = 0; i < queries.GetLength(0) - 1; i++)
 					{
 				        // A pair without '=' throws on keyValue[1] and is reported by the catch
 				        // below.
-				        string[] keyValue = queries[i].Split('=');
+				        string[] keyValue = Array.ConvertAll(queries[i].Split('='), HttpUtility.UrlDecode);
 				        if (keyValue[0].ToLower() == "id")
 				        {
 				            id = keyValue[1];
@@ -232,6 +232,10 @@ namespace Briderex.DesktopSearchAssistant.ProtocolHelper
 			catch (Exception ex)
 			{
 				MessageBox.Show(ex.Message, Properties.Resources.ExceptionMessage3);
+			}
+			finally
+			{
+				dbManager.Dispose();
 			}
 			
 			return fullPath;

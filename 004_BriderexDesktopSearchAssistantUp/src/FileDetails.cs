@@ -87,9 +87,8 @@ namespace Briderex.DesktopSearchAssistant.Update
 		}
 
 		/// <summary>
-		/// Column order must match the SELECT lists above. Casting a DBNull column to String, or
-		/// calling GetDateTime on a null, throws, so nullable columns from the LEFT JOINs fail here
-		/// rather than being skipped.
+		/// Column order must match the SELECT lists above. The media columns of a node on no medium
+		/// come from the LEFT JOIN as nulls, and are read as empty text and DateTime.MinValue.
 		/// </summary>
 		public void InsertDetails(IDataReader reader)
 		{
@@ -100,10 +99,10 @@ namespace Briderex.DesktopSearchAssistant.Update
 			dateModified = reader.GetDateTime(3);
 			dateLastAccessed = reader.GetDateTime(4);
 			size = reader.GetValue(5).ToString();
-			mediaTitle = (String) reader.GetValue(6);
-			mediaType = (String) reader.GetValue(7);
-			subLocation = (String) reader.GetValue(8);
-			dateCaught = reader.GetDateTime(9);
+			mediaTitle = reader.GetValue(6).ToString();
+			mediaType = reader.GetValue(7).ToString();
+			subLocation = reader.GetValue(8).ToString();
+			dateCaught = reader.IsDBNull(9) ? DateTime.MinValue : reader.GetDateTime(9);
 			ID = reader.GetValue(10).ToString();
 			thumbnailID = reader.GetValue(11).ToString();
 			// Find out whether there is a thumbnail
@@ -220,8 +219,8 @@ namespace Briderex.DesktopSearchAssistant.Update
 
 		/// <summary>
 		/// Builds name=value pairs, each ending in "&amp;", so the result always has a trailing
-		/// "&amp;". Values are appended as they are, without URL encoding. Size and LastModified
-		/// are always included; the other fields only when non-blank.
+		/// "&amp;". The media values are URL encoded, so an '&amp;' or '=' in one stays inside it.
+		/// Size and LastModified are always included; the other fields only when non-blank.
 		/// </summary>
 		private void BuildMetaInfoQuery()
 		{
@@ -230,21 +229,21 @@ namespace Briderex.DesktopSearchAssistant.Update
 			{
 				builder.Append(Resources.File_MediaTitle);
 				builder.Append("=");
-				builder.Append(mediaTitle);
+				builder.Append(HttpUtility.UrlEncode(mediaTitle));
 				builder.Append("&");
 			}
 			if (mediaType.Trim().Length > 0)
 			{
 				builder.Append(Resources.File_MediaType);
 				builder.Append("=");
-				builder.Append(mediaType);
+				builder.Append(HttpUtility.UrlEncode(mediaType));
 				builder.Append("&");
 			}
 			if (subLocation.Trim().Length > 0)
 			{
 				builder.Append(Resources.File_MediaSlot);
 				builder.Append("=");
-				builder.Append(subLocation);
+				builder.Append(HttpUtility.UrlEncode(subLocation));
 				builder.Append("&");
 			}
 			builder.Append(Resources.File_Size);
