@@ -41,6 +41,8 @@ namespace Briderex.DesktopSearchAssistant.Tests
             using (FileDetailsDisplay form = new FileDetailsDisplay(UriOf("budget.xls")))
             {
                 Assert.Equal("Work & Play", Text(form, "fileMediaTitle"));
+                // Drawn as it is, not as a mnemonic.
+                Assert.False(Field<Label>(form, "fileMediaTitle").UseMnemonic);
                 Assert.Equal("DVD", Text(form, "fileMediaType"));
                 Assert.Equal(@"Reports\budget.xls", Text(form, "filePath"));
             }

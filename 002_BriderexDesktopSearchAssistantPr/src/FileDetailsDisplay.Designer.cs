@@ -119,6 +119,7 @@ namespace Briderex.DesktopSearchAssistant.ProtocolHelper
 			this.fileName.Location = new System.Drawing.Point(119, 112);
 			this.fileName.MaximumSize = new System.Drawing.Size(335, 20);
 			this.fileName.Name = "fileName";
+			this.fileName.UseMnemonic = false;
 			this.fileName.Size = new System.Drawing.Size(46, 13);
 			this.fileName.TabIndex = 14;
 			this.fileName.Text = "filename";
@@ -262,6 +263,7 @@ namespace Briderex.DesktopSearchAssistant.ProtocolHelper
 			this.fileMediaTitle.Location = new System.Drawing.Point(119, 213);
 			this.fileMediaTitle.MaximumSize = new System.Drawing.Size(490, 20);
 			this.fileMediaTitle.Name = "fileMediaTitle";
+			this.fileMediaTitle.UseMnemonic = false;
 			this.fileMediaTitle.Size = new System.Drawing.Size(51, 13);
 			this.fileMediaTitle.TabIndex = 27;
 			this.fileMediaTitle.Text = "mediatitle";
@@ -275,6 +277,7 @@ namespace Briderex.DesktopSearchAssistant.ProtocolHelper
 			this.filePath.Location = new System.Drawing.Point(119, 230);
 			this.filePath.MaximumSize = new System.Drawing.Size(490, 20);
 			this.filePath.Name = "filePath";
+			this.filePath.UseMnemonic = false;
 			this.filePath.Size = new System.Drawing.Size(41, 13);
 			this.filePath.TabIndex = 28;
 			this.filePath.Text = "filepath";
@@ -288,6 +291,7 @@ namespace Briderex.DesktopSearchAssistant.ProtocolHelper
 			this.fileMediaType.Location = new System.Drawing.Point(119, 247);
 			this.fileMediaType.MaximumSize = new System.Drawing.Size(490, 20);
 			this.fileMediaType.Name = "fileMediaType";
+			this.fileMediaType.UseMnemonic = false;
 			this.fileMediaType.Size = new System.Drawing.Size(55, 13);
 			this.fileMediaType.TabIndex = 29;
 			this.fileMediaType.Text = "mediatype";
@@ -301,6 +305,7 @@ namespace Briderex.DesktopSearchAssistant.ProtocolHelper
 			this.fileLocation.Location = new System.Drawing.Point(119, 281);
 			this.fileLocation.MaximumSize = new System.Drawing.Size(490, 40);
 			this.fileLocation.Name = "fileLocation";
+			this.fileLocation.UseMnemonic = false;
 			this.fileLocation.Size = new System.Drawing.Size(44, 13);
 			this.fileLocation.TabIndex = 30;
 			this.fileLocation.Text = "location";
@@ -314,6 +319,7 @@ namespace Briderex.DesktopSearchAssistant.ProtocolHelper
 			this.fileSlot.Location = new System.Drawing.Point(119, 264);
 			this.fileSlot.MaximumSize = new System.Drawing.Size(490, 20);
 			this.fileSlot.Name = "fileSlot";
+			this.fileSlot.UseMnemonic = false;
 			this.fileSlot.Size = new System.Drawing.Size(23, 13);
 			this.fileSlot.TabIndex = 31;
 			this.fileSlot.Text = "slot";

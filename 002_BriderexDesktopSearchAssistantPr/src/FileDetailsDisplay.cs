@@ -145,11 +145,16 @@ namespace Briderex.DesktopSearchAssistant.ProtocolHelper
 
 		/// <summary>
 		/// Keeps the part after the media title and its separator: "Shelf\Disc1\Photos\a.jpg" with
-		/// media "Disc1" gives "Photos\a.jpg".
+		/// media "Disc1" gives "Photos\a.jpg". A file on no medium has no media title, and keeps
+		/// its whole path.
 		/// </summary>
 		private static string GetPath(string fullFileDetails, string media)
 		{
 			int fileLength = fullFileDetails.IndexOf(media);
+			if (media.Length == 0 && fullFileDetails.Length > 0)
+			{
+				return fullFileDetails;
+			}
 			string filePath = fullFileDetails.Substring(fileLength + media.Length + 1);
 			return filePath;
 		}

@@ -190,6 +190,8 @@ namespace Briderex.DesktopSearchAssistant.Update
 				bmPhoto.Save(mStreamOut, ImageFormat.Jpeg);
 				
 				grPhoto.Dispose();
+				bmPhoto.Dispose();
+				fullsizeImage.Dispose();
 				
 				return mStreamOut.ToArray();
 			}

@@ -16,9 +16,11 @@ namespace Briderex.DesktopSearchAssistant.Update
             // An empty "URL Protocol" value is what marks the key as a URL protocol handler.
             rootKey.SetValue("URL Protocol", "");
             // HKCR + Briderex + shell\open + command
-            RegistryKey subKey = rootKey.CreateSubKey("shell").CreateSubKey("open").CreateSubKey("command");
+            RegistryKey subKey = rootKey.CreateSubKey(@"shell\open\command");
             // Add the path to the protocol helper program:
             subKey.SetValue("", "\"" + AppDomain.CurrentDomain.BaseDirectory + "Briderex.DesktopSearchAssistant.ProtocolHelper.exe\" \"%1\"");
+            subKey.Close();
+            rootKey.Close();
         }
 
         public static void RemoveKeys()
