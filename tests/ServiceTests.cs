@@ -12,6 +12,7 @@ namespace Briderex.DesktopSearchAssistant.Tests
     {
         public const string ServiceName = "Briderex.DesktopSearchAssistant.Service";
         public static readonly string ServiceExe = Path.Combine(TestMachine.InstallFolder, ServiceName + ".exe");
+        private static readonly string HostFolder = BriderexRegistry.RegistryKeys.HostApplicationDataDirectory.ToString();
         private static readonly string CustomAction = Path.Combine(TestMachine.InstallFolder, "Briderex.DesktopSearchAssistant.CustomAction.dll");
 
         [Fact]
@@ -43,6 +44,16 @@ namespace Briderex.DesktopSearchAssistant.Tests
                 BriderexUtilities.StartWindowsService();
                 WaitForEntry("has started watching the Briderex Librarian catalog");
                 // Changes within TimeSpanAllowed seconds of the service's start are ignored.
+                Thread.Sleep(11000);
+
+                // An Update program that cannot be started is logged, and the service goes on.
+                string installFolder = BriderexRegistry.ReadKeyValue(HostFolder);
+                BriderexRegistry.WriteKeyValue(HostFolder, Path.Combine(TestMachine.Work, "missing") + Path.DirectorySeparatorChar);
+                File.SetLastWriteTime(TestMachine.Catalog, DateTime.Now);
+                WaitFor(() => Entries().Any(e => e.EntryType == EventLogEntryType.Error));
+                Assert.True(BriderexUtilities.WindowsServiceRunning());
+                BriderexRegistry.WriteKeyValue(HostFolder, installFolder);
+                BriderexEventLog.GetEventLog.Clear();
                 Thread.Sleep(11000);
 
                 // One write of several statements, as the Librarian writes, is one change: one update.

@@ -166,8 +166,18 @@ namespace Briderex.DesktopSearchAssistant.Service
                         startinfo.Arguments = hostArgs;
                         startinfo.WindowStyle = ProcessWindowStyle.Hidden;
 
-                        // The program starts with a hidden window and is not waited on.
-                        Process.Start(startinfo);
+                        // The program starts with a hidden window and is not waited on. One that
+                        // cannot be started is logged, and the service goes on watching.
+                        try
+                        {
+                            using (Process.Start(startinfo))
+                            {
+                            }
+                        }
+                        catch (Exception ex)
+                        {
+                            BriderexEventLog.WriteError(hostFilename + ": " + ex.Message);
+                        }
 
                         break;
                 }
