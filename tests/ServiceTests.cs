@@ -130,10 +130,25 @@ namespace Briderex.DesktopSearchAssistant.Tests
         public static void WaitFor(Func<bool> condition)
         {
             DateTime end = DateTime.Now.AddSeconds(30);
-            while (!condition())
+            while (!Holds(condition))
             {
                 Assert.True(DateTime.Now < end, "timed out");
                 Thread.Sleep(200);
+            }
+        }
+
+        /// <summary>
+        /// Mono's event log fails to read an entry that the service is writing: that reads as not yet.
+        /// </summary>
+        private static bool Holds(Func<bool> condition)
+        {
+            try
+            {
+                return condition();
+            }
+            catch (NullReferenceException)
+            {
+                return false;
             }
         }
     }

@@ -109,7 +109,7 @@ namespace Briderex.DesktopSearchAssistant.Tests
                     Assert.Equal("Google Desktop was updated successfully.", driver.Control<Label>("goodByeLabel").Text);
                     Assert.Equal("4 files were indexed.", driver.Control<Label>("numRecordsLabel").Text);
                     Assert.True(BriderexUtilities.WindowsServiceRunning());
-                    Assert.Contains("The Desktop Search Assistant Service has stopped.", Messages());
+                    ServiceTests.WaitForEntry("The Desktop Search Assistant Service has stopped.");
                 }
             }
             finally
@@ -128,6 +128,27 @@ namespace Briderex.DesktopSearchAssistant.Tests
                 Assert.Equal("PageManualUpdateIncremental", driver.PageName);
                 driver.WaitForPage("PageManualUpdateCompleted");
                 Assert.Equal("1 files were indexed.", driver.Control<Label>("numRecordsLabel").Text);
+            }
+
+            // An Update program that cannot be started shows a failure, not the last success.
+            string update = Path.Combine(TestMachine.InstallFolder, "Briderex.DesktopSearchAssistant.Update.exe");
+            File.Move(update, update + ".moved");
+            try
+            {
+                using (DialogCloser dialogs = new DialogCloser())
+                using (WizardDriver driver = new WizardDriver())
+                {
+                    driver.Check("radioButtonImmediateUpdate");
+                    driver.Click("next");
+                    driver.Click("next");
+                    driver.WaitForPage("PageManualUpdateCompleted");
+                    Assert.Equal("The update of Google Desktop failed.", driver.Control<Label>("goodByeLabel").Text);
+                    Assert.Contains(dialogs.Texts, t => t.Contains("Problem initiating update process"));
+                }
+            }
+            finally
+            {
+                File.Move(update + ".moved", update);
             }
         }
 
@@ -182,6 +203,11 @@ namespace Briderex.DesktopSearchAssistant.Tests
                     driver.Click("back");
                     driver.Click("next");
                     Assert.Equal("There are no messages.", driver.Control<TextBox>("eventMessages").Text);
+
+                    // Unchecking the box clears nothing.
+                    BriderexEventLog.WriteInfo("third note");
+                    driver.Control<CheckBox>("checkBoxClearMessages").Checked = false;
+                    Assert.Contains("third note", Messages());
                 }
             }
             finally

@@ -142,14 +142,17 @@ namespace Briderex.DesktopSearchAssistant.WorkWizard
 			eventMessages.Text = message.ToString();
 		}
 		/// <summary>
-		/// When the Clear Messages check box changes, the event log is cleared.
+		/// When the Clear Messages check box is checked, the event log is cleared.
 		/// </summary>
 		/// <param name="sender"></param>
 		/// <param name="e"></param>
 		private void checkBoxClearMessages_CheckedChanged(object sender, EventArgs e)
 		{	
-			eventLog.Clear();
-			eventMessages.Text = "";
+			if (checkBoxClearMessages.Checked)
+			{
+				eventLog.Clear();
+				eventMessages.Text = "";
+			}
 		}
 	}
 }

@@ -81,6 +81,10 @@ namespace Briderex.DesktopSearchAssistant.WorkWizard
             catch(Exception e)
             {
                 MessageBox.Show(string.Format("Error: Unable to load windows service.\n\n{0}", e.Message));
+                // The completed page must not show the result of an earlier install.
+                Settings settings = new Settings();
+                settings.ServiceInstallResult = Resources.MessageOnFailure;
+                settings.Save();
             }
             System.Threading.Thread.Sleep(300);
             InstalledItem();
@@ -95,6 +99,7 @@ namespace Briderex.DesktopSearchAssistant.WorkWizard
             {
                 MessageBox.Show(string.Format("Error: Problem checking service process progress.\n\n{0}", e.Message));
             }
+            process.Dispose();
             System.Threading.Thread.Sleep(300);
             InstalledItem();
 

@@ -35,7 +35,7 @@ namespace Briderex.DesktopSearchAssistant.WorkWizard
         private void PageManualUpdateFull_ShowPage(object sender, ShowPageEventArgs e)
         {
             MethodInvoker invoker = DoWork;
-            invoker.BeginInvoke(DoneUpdating, null);
+            invoker.BeginInvoke(DoneUpdating, invoker);
         }
         #endregion
 
@@ -64,6 +64,10 @@ namespace Briderex.DesktopSearchAssistant.WorkWizard
             catch(Exception e)
             {
                 MessageBox.Show(string.Format("Error: Problem initiating update process.\n\n{0}", e.Message));
+                // The completed page must not show the result of an earlier update.
+                var settings = new Settings();
+                settings.UpdateProcessResult = Resources.MessageOnFailure;
+                settings.Save();
             }
             UpdatedProgress();
 
@@ -76,6 +80,7 @@ namespace Briderex.DesktopSearchAssistant.WorkWizard
             {
                 MessageBox.Show(string.Format("Error: Problem checking service process progress.\n\n{0}", e.Message));
             }
+            process.Dispose();
             
             // Runs whether or not the update or the check failed, since both exceptions are caught
             // above.
@@ -159,6 +164,14 @@ namespace Briderex.DesktopSearchAssistant.WorkWizard
             }
             else
             {
+                try
+                {
+                    ((MethodInvoker)result.AsyncState).EndInvoke(result);
+                }
+                catch(Exception e)
+                {
+                    MessageBox.Show(string.Format("Error: Problem updating.\n\n{0}", e.Message));
+                }
                 NextPage = "PageManualUpdateCompleted";
                 Wizard.MoveNext();
             }
