@@ -150,24 +150,24 @@ namespace Briderex.DesktopSearchAssistant.ProtocolHelper
 		/// </summary>
 		private static string GetPath(string fullFileDetails, string media)
 		{
-			int fileLength = fullFileDetails.IndexOf(media);
+			int mediaIndex = fullFileDetails.IndexOf(media);
 			if (media.Length == 0 && fullFileDetails.Length > 0)
 			{
 				return fullFileDetails;
 			}
-			string filePath = fullFileDetails.Substring(fileLength + media.Length + 1);
+			string filePath = fullFileDetails.Substring(mediaIndex + media.Length + 1);
 			return filePath;
 		}
 
 		private static string GetLocation(string fullFileDetails, string media)
 		{
-			int fileLength = fullFileDetails.IndexOf(media);
+			int mediaIndex = fullFileDetails.IndexOf(media);
 		    // Index 0 (title first) and -1 (not found) both give the bare root name.
 		    // "Shelf\Disc1\a.jpg" with media "Disc1" gives "Briderex Librarian\Shelf".
-		    if (fileLength > 0)
+		    if (mediaIndex > 0)
 		    {
-		        string filename = fullFileDetails.Substring(0, fileLength - 1);
-		        return @"Briderex Librarian\" + filename;
+		        string folders = fullFileDetails.Substring(0, mediaIndex - 1);
+		        return @"Briderex Librarian\" + folders;
 		    }
 
 		    return "Briderex Librarian";

@@ -91,7 +91,7 @@ namespace Briderex.DesktopSearchAssistant.Service
             int hSCManager = 0;
             int hLockServiceDB = 0;
             int nServiceHandle = 0;
-            bool ChangeServiceHandle = false;
+            bool serviceChanged = false;
             // modAPI contain the methods required to modify the service
             try
             {
@@ -116,11 +116,11 @@ namespace Briderex.DesktopSearchAssistant.Service
                     throw new Exception("Unable to open the Service for modification.");
 
                 // Set the service to run in its own process and interact with the desktop
-                ChangeServiceHandle = modAPI.ChangeServiceConfigA(nServiceHandle, modAPI.ServiceType.SERVICE_WIN32_OWN_PROCESS | modAPI.ServiceType.SERVICE_INTERACTIVE_PROCESS, -1, -1, null, null, 0, null, null, null, null);
+                serviceChanged = modAPI.ChangeServiceConfigA(nServiceHandle, modAPI.ServiceType.SERVICE_WIN32_OWN_PROCESS | modAPI.ServiceType.SERVICE_INTERACTIVE_PROCESS, -1, -1, null, null, 0, null, null, null, null);
                 // The -1 values and nulls ask Windows to leave start type, error control, path,
                 // account and the other settings unchanged, so the Automatic start type set by the
                 // installer survives.
-                if (!ChangeServiceHandle)
+                if (!serviceChanged)
                     throw new Exception("Unable to change the Service settings.");
             }    
             catch (Exception ex)

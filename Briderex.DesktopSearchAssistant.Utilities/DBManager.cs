@@ -8,7 +8,7 @@ namespace Briderex.DesktopSearchAssistant.Utilities
     {
         SqlCe,
         PostgreSql,
-        _OleDb
+        OleDb
     }
 
     public interface IDBManager : IDisposable
