@@ -234,12 +234,12 @@ namespace Briderex.DesktopSearchAssistant.Service
         // *******************************************************************
         private void SetLogMessageStrings()
         {
-            logModifiedMessage = global::Briderex.DesktopSearchAssistant.Service.Properties.Resources.EventLogModifiedMessage;
-            logDeletedMessage = global::Briderex.DesktopSearchAssistant.Service.Properties.Resources.EventLogDeletedMessage;
-            logOnStartMessage = global::Briderex.DesktopSearchAssistant.Service.Properties.Resources.EventLogOnStartMessage;
-            logOnStopMessage = global::Briderex.DesktopSearchAssistant.Service.Properties.Resources.EventLogOnStopMessage;
-            logOnPauseMessage = global::Briderex.DesktopSearchAssistant.Service.Properties.Resources.EventLogOnPauseMessage;
-            logOnContinueMessage = global::Briderex.DesktopSearchAssistant.Service.Properties.Resources.EventLogOnContinueMessage;
+            logModifiedMessage = Properties.Resources.EventLogModifiedMessage;
+            logDeletedMessage = Properties.Resources.EventLogDeletedMessage;
+            logOnStartMessage = Properties.Resources.EventLogOnStartMessage;
+            logOnStopMessage = Properties.Resources.EventLogOnStopMessage;
+            logOnPauseMessage = Properties.Resources.EventLogOnPauseMessage;
+            logOnContinueMessage = Properties.Resources.EventLogOnContinueMessage;
         }
 
         // *******************************************************************

@@ -67,10 +67,7 @@ namespace Briderex.DesktopSearchAssistant.Service
             // 
             // ProjectInstaller
             // 
-            this.Installers.AddRange(
-              new System.Configuration.Install.Installer[] {
-				this.serviceProcessInstaller ,
-																				   this.serviceInstaller });
+            this.Installers.AddRange(new Installer[] { this.serviceProcessInstaller, this.serviceInstaller });
 
             // Add action to occur after the installation has taken place
             this.AfterInstall += new InstallEventHandler(ProjectInstaller_AfterInstall);

@@ -142,7 +142,7 @@ namespace Briderex.DesktopSearchAssistant.Update
 			{
 				MemoryStream memoryStreamIn = new MemoryStream(imgPhoto);
 				MemoryStream mStreamOut = new MemoryStream();
-				System.Drawing.Image fullsizeImage = new Bitmap(memoryStreamIn);
+				Image fullsizeImage = new Bitmap(memoryStreamIn);
 
 				int sourceWidth = fullsizeImage.Width;
 				int sourceHeight = fullsizeImage.Height;
@@ -154,20 +154,20 @@ namespace Briderex.DesktopSearchAssistant.Update
 				int destY = 0;
 
 				float nPercent = 0;
-				float nPercentW = ((float) Width / (float) sourceWidth);
-				float nPercentH = ((float) Height / (float) sourceHeight);
+				float nPercentW = ((float) Width / sourceWidth);
+				float nPercentH = ((float) Height / sourceHeight);
 
 				// The smaller ratio is the one that limits the fit, and the spare space on the
 				// other axis is split equally as the offset.
 				if (nPercentH < nPercentW)
 				{
 					nPercent = nPercentH;
-					destX = System.Convert.ToInt16((Width - (sourceWidth * nPercent)) / 2);
+					destX = Convert.ToInt16((Width - (sourceWidth * nPercent)) / 2);
 				}
 				else
 				{
 					nPercent = nPercentW;
-					destY = System.Convert.ToInt16((Height - (sourceHeight * nPercent)) / 2);
+					destY = Convert.ToInt16((Height - (sourceHeight * nPercent)) / 2);
 				}
 
 				int destWidth = (int) (sourceWidth * nPercent);
@@ -250,7 +250,7 @@ namespace Briderex.DesktopSearchAssistant.Update
 			}
 			builder.Append(Resources.File_Size);
 			builder.Append("=");
-			builder.Append(size.ToString());
+			builder.Append(size);
 			builder.Append("&");
 
 			builder.Append(Resources.File_LastModified);
@@ -293,7 +293,7 @@ namespace Briderex.DesktopSearchAssistant.Update
 				builder.Append(FormatItem(Resources.File_MediaSlot, subLocation));
 			}
 			builder.Append(FormatItem(Resources.File_DateCaught, dateCaught.ToString("u")));
-			builder.Append(FormatItem(Resources.File_Size, size.ToString()));
+			builder.Append(FormatItem(Resources.File_Size, size));
 			builder.Append(FormatItem(Resources.File_LastModified, dateModified.ToString("u")));
 
 			metaInfoContent = builder.ToString();

@@ -23,14 +23,12 @@ namespace Briderex.DesktopSearchAssistant.Update
 
         static GoogleIndexer()
         {
-            briderexPlugin = null;
             // Every plugin built here shares this one identifier, so registering, unregistering
             // and indexing all use the same component.
             componentGuid = "{63DD35FD-5358-43f2-9B63-A4AD43F8B3C2}";
             pluginName = Resources.PluginName;
             pluginDescription = Resources.PluginDescription;
-            if (briderexPlugin == null)
-                briderexPlugin = new Plugin(pluginName, pluginDescription, componentGuid);
+            briderexPlugin = new Plugin(pluginName, pluginDescription, componentGuid);
         }
 
         /// <summary>
@@ -94,7 +92,7 @@ namespace Briderex.DesktopSearchAssistant.Update
                 catch (EndOfStreamException)
                 { 
                     //when there is an exception sleep for 0.5 seconds and then try again
-                    System.Threading.Thread.Sleep(500);
+                    Thread.Sleep(500);
                     //continue the loop
                     continue;
                 }
@@ -105,7 +103,7 @@ namespace Briderex.DesktopSearchAssistant.Update
                     // original stack.
                     if (googleException.GoogleErrorCode == GoogleDesktopException.GoogleErrorCodes.S_INDEXING_PAUSED)
                     {
-                        System.Threading.Thread.Sleep(15000);
+                        Thread.Sleep(15000);
                         continue;
                     }
                     else

@@ -15,7 +15,7 @@ namespace Briderex.DesktopSearchAssistant.WorkWizard
 	public class PageErrorLog: BasePage
 	{
 		// Private eventLog based on our class.
-		private EventLog eventLog = new EventLog();
+		private EventLog eventLog;
 		/// <summary>
 		/// Read-only multiline box that shows the event log text.
 		/// </summary>

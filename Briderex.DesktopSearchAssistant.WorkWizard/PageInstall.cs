@@ -47,7 +47,7 @@ namespace Briderex.DesktopSearchAssistant.WorkWizard
             InstallingItem(Resources.PageInstall_Progress1InstallRegistry);
             try
             {
-                Utilities.BriderexUtilities.InstallRegistry();
+                BriderexUtilities.InstallRegistry();
             }
             catch(Exception e)
             {

@@ -108,12 +108,11 @@ namespace Briderex.DesktopSearchAssistant.WorkWizard
 		/// </summary>
 		private void PageInstallCompleted_ShowPage(object sender, ShowPageEventArgs e)
 		{
-			//Ok, this is ugly, but it does work.
-			Briderex.DesktopSearchAssistant.WorkWizard.Properties.Settings s = new  Briderex.DesktopSearchAssistant.WorkWizard.Properties.Settings();
+			Settings settings = new Settings();
 
 			// Only an exact string match with MessageOnSuccess counts as success. Any other value,
 			// including an empty one, shows the failure text.
-			if (s.ServiceInstallResult == Resources.MessageOnSuccess)
+			if (settings.ServiceInstallResult == Resources.MessageOnSuccess)
 			{
 				this.goodByeLabel.Text		= Resources.PageInstallCompleted_Success;
 				this.thanksLabel.Text		= Resources.PageInstallCompleted_Thanks;
