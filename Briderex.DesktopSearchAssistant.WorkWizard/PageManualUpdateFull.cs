@@ -124,7 +124,7 @@ namespace Briderex.DesktopSearchAssistant.WorkWizard
             }
             else
             {
-                progress.Maximum = (items * 10);
+                progress.Maximum = items * progress.Step;
                 progress.Value = 0;
             }
         }
