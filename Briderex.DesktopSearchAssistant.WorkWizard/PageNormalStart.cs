@@ -19,8 +19,8 @@ namespace Briderex.DesktopSearchAssistant.WorkWizard
 		{
 			// This call is required by the Windows.Forms Designer.
 			InitializeComponent();
-  		// Must follow InitializeComponent, because the controls it fills are created there.
-  		InitializeThisPage();
+			// Must follow InitializeComponent, because the controls it fills are created there.
+			InitializeThisPage();
 
 
 		}

@@ -24,7 +24,7 @@ namespace Briderex.DesktopSearchAssistant.WorkWizard
 
 			// Does nothing at present.
 			IncludeExtraButton();
-  		InitializeThisPage();
+			InitializeThisPage();
 
 
 		}
