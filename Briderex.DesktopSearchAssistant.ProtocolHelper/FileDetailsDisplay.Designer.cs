@@ -16,7 +16,7 @@ namespace Briderex.DesktopSearchAssistant.ProtocolHelper
 		private System.Windows.Forms.Label mediaTypeLabel;
 		private System.Windows.Forms.Label filePathLabel;
 		private System.Windows.Forms.Label slotLabel;
-		private System.Windows.Forms.Label LocationLabel;
+		private System.Windows.Forms.Label locationLabel;
 		private System.Windows.Forms.Label fileNameLabel;
 		private System.Windows.Forms.Label fileMediaTitle;
 		private System.Windows.Forms.Label filePath;
@@ -52,7 +52,7 @@ namespace Briderex.DesktopSearchAssistant.ProtocolHelper
 			this.mediaTypeLabel = new System.Windows.Forms.Label();
 			this.filePathLabel = new System.Windows.Forms.Label();
 			this.slotLabel = new System.Windows.Forms.Label();
-			this.LocationLabel = new System.Windows.Forms.Label();
+			this.locationLabel = new System.Windows.Forms.Label();
 			this.fileNameLabel = new System.Windows.Forms.Label();
 			this.fileMediaTitle = new System.Windows.Forms.Label();
 			this.filePath = new System.Windows.Forms.Label();
@@ -228,18 +228,18 @@ namespace Briderex.DesktopSearchAssistant.ProtocolHelper
 			this.slotLabel.TabIndex = 25;
 			this.slotLabel.Text = "slot";
 			// 
-			// LocationLabel
+			// locationLabel
 			// 
-			this.LocationLabel.AutoEllipsis = true;
-			this.LocationLabel.AutoSize = true;
-			this.LocationLabel.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-			this.LocationLabel.ForeColor = System.Drawing.Color.Black;
-			this.LocationLabel.Location = new System.Drawing.Point(12, 281);
-			this.LocationLabel.MaximumSize = new System.Drawing.Size(350, 0);
-			this.LocationLabel.Name = "LocationLabel";
-			this.LocationLabel.Size = new System.Drawing.Size(44, 13);
-			this.LocationLabel.TabIndex = 26;
-			this.LocationLabel.Text = "location";
+			this.locationLabel.AutoEllipsis = true;
+			this.locationLabel.AutoSize = true;
+			this.locationLabel.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+			this.locationLabel.ForeColor = System.Drawing.Color.Black;
+			this.locationLabel.Location = new System.Drawing.Point(12, 281);
+			this.locationLabel.MaximumSize = new System.Drawing.Size(350, 0);
+			this.locationLabel.Name = "locationLabel";
+			this.locationLabel.Size = new System.Drawing.Size(44, 13);
+			this.locationLabel.TabIndex = 26;
+			this.locationLabel.Text = "location";
 			// 
 			// fileNameLabel
 			// 
@@ -356,7 +356,7 @@ namespace Briderex.DesktopSearchAssistant.ProtocolHelper
 			this.Controls.Add(this.fileMediaType);
 			this.Controls.Add(this.filePath);
 			this.Controls.Add(this.fileMediaTitle);
-			this.Controls.Add(this.LocationLabel);
+			this.Controls.Add(this.locationLabel);
 			this.Controls.Add(this.slotLabel);
 			this.Controls.Add(this.mediaTypeLabel);
 			this.Controls.Add(this.filePathLabel);

@@ -33,7 +33,7 @@ namespace Briderex.DesktopSearchAssistant.ProtocolHelper
 			this.mediaTitleLabel.Text = Properties.Resources.Page_MediaTitle;
 			this.filePathLabel.Text = Properties.Resources.Page_FilePath;
 			this.mediaTypeLabel.Text = Properties.Resources.Page_MediaType;
-			this.LocationLabel.Text = Properties.Resources.Page_Location;
+			this.locationLabel.Text = Properties.Resources.Page_Location;
 			this.slotLabel.Text = Properties.Resources.Page_Slot;
 			this.insertDiskLabel.Text = Properties.Resources.Page_InsertDisk;
 			this.Text = Properties.Resources.Page_Title;
